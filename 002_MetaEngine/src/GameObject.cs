@@ -45,16 +45,15 @@ namespace MetaEngine
         /// </summary>
         public virtual void Update(GameTime gameTime)
         {
-            // Uses real elapsed time rather than game time, so movement follows wall-clock time
-            // even when the game runs slow.
-            float seconds = (float)gameTime.ElapsedRealTime.TotalSeconds;
+            // Uses the elapsed game time, XNA 4's one timer (3.1 read ElapsedRealTime here).
+            float seconds = (float)gameTime.ElapsedGameTime.TotalSeconds;
             this.SetPosition(new Vector2 (this.Position.X + this.Velocity.X * seconds, 
                                          this.Position.Y + this.Velocity.Y * seconds));
         }
         
         public void Move(GameTime gameTime)
         {
-            float seconds = (float)gameTime.ElapsedRealTime.TotalSeconds;
+            float seconds = (float)gameTime.ElapsedGameTime.TotalSeconds;
             this.SetPosition(new Vector2 (this.Position.X + this.Velocity.X * seconds, 
                                          this.Position.Y + this.Velocity.Y * seconds));
         }

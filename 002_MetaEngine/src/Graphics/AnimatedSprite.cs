@@ -70,7 +70,7 @@ namespace MetaEngine.Graphics
         {
             if (this.IsStarted)
             {
-                this.SecondsSinceLastFrame += (float)gameTime.ElapsedRealTime.TotalSeconds;
+                this.SecondsSinceLastFrame += (float)gameTime.ElapsedGameTime.TotalSeconds;
                 float secsPerFrame = 1 / this.FramesPerSecond;
                 // At most one frame advances per Update, so a long frame time lags rather than
                 // skipping frames; the leftover time carries over.
