@@ -70,9 +70,9 @@ namespace Rebound
             OldPosition = Position;
             base.Update(gameTime);
 
-            // Gravity uses real elapsed time, while the sparkle timer below uses game time.
+            // Gravity, like the sparkle timer below, uses elapsed game time.
             // Example: 400 * 0.0167 s adds about 6.7 to Velocity.Y per frame at 60 fps.
-            float gravityOnFrame = GravityPerSecond * (float)gameTime.ElapsedRealTime.TotalSeconds;
+            float gravityOnFrame = GravityPerSecond * (float)gameTime.ElapsedGameTime.TotalSeconds;
             Velocity = new Vector2(Velocity.X, Velocity.Y + gravityOnFrame);
 
             // Layout 0 confines the ball to the middle half of the screen, between X/4 and 3X/4.

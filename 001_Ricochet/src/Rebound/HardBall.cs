@@ -13,7 +13,7 @@ namespace Rebound
     internal class HardBall : BallBase
     {
         // Texture Constants
-        private const string TextureFile = @"GameSprites\Silverball";
+        private const string TextureFile = @"GameSprites\silverball";
         private const int TextureWidth = 280;
         private const int TextureHeight = 280;
 

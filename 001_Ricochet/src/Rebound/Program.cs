@@ -1,6 +1,6 @@
 namespace Rebound
 {
-#if WINDOWS || XBOX
+#if WINDOWS || XBOX || LINUX
     static class Program
     {
         /// <summary>

@@ -680,12 +680,12 @@ namespace Rebound
         private void TitleScreenUpdate(GameTime gameTime)
         {
             Logo.Update(gameTime);
-            // After the logo animation stops, the game waits a little over one second of real time
+            // After the logo animation stops, the game waits a little over one second of game time
             // before moving to the controller start screen.
             if(!Logo.IsStarted)
             {
-                // Real time is used here, so the wait does not depend on game-time stepping.
-                TimeSinceStopped += (float)gameTime.ElapsedRealTime.TotalSeconds;
+                // IsFixedTimeStep is off, so elapsed game time follows the clock.
+                TimeSinceStopped += (float)gameTime.ElapsedGameTime.TotalSeconds;
                 if(TimeSinceStopped>1)
                 {
                     gameState = GameState.ControllerStartScreen;

@@ -493,7 +493,7 @@ namespace Rebound
             gameMusicInstance.Volume = masterVolume;
 
             //title
-            if (gameState == GameState.Logo && gameState != GameState.Playing
+            if (gameState == GameState.TitleScreen && gameState != GameState.Playing
                                             && gameState != GameState.MainMenu 
                                             && titleMusicInstance.State != SoundState.Playing)
             {
@@ -508,7 +508,7 @@ namespace Rebound
 
             //menus
             if (gameState == GameState.MainMenu && gameState != GameState.Playing
-                                                && gameState != GameState.Logo
+                                                && gameState != GameState.TitleScreen
                                                 && menuMusicInstance.State != SoundState.Playing)
             {
                 // If the menu instance has been cleared, it is rebuilt from the loaded sound
@@ -526,7 +526,7 @@ namespace Rebound
 
             //game play
             if (gameState == GameState.Playing && gameState != GameState.MainMenu
-                                               && gameState != GameState.Logo
+                                               && gameState != GameState.TitleScreen
                                                && gameMusicInstance.State != SoundState.Playing)
             {
                 gameMusicInstance.Volume = masterVolume;

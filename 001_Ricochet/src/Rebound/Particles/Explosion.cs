@@ -25,7 +25,7 @@ namespace Rebound.Particles
 
             minNumParticles = 40;
             maxParticles = 80;
-            spriteBlendMode = Microsoft.Xna.Framework.Graphics.SpriteBlendMode.AlphaBlend;
+            spriteBlendMode = Microsoft.Xna.Framework.Graphics.BlendState.NonPremultiplied;
         }
 
         protected override void SetParticlesUp(Particle particle, Microsoft.Xna.Framework.Vector2 position)

@@ -28,7 +28,7 @@ namespace Rebound.Particles
 
             minNumParticles = 8;
             maxParticles = 10;
-            spriteBlendMode = SpriteBlendMode.Additive;
+            spriteBlendMode = BlendState.Additive;
         }
 
         protected override void SetParticlesUp(Particle particle, Vector2 position)

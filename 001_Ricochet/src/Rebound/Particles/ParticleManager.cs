@@ -17,7 +17,7 @@ namespace Rebound.Particles
         Particle particle;
         private string textureString;
         private Rebound game;
-        public SpriteBlendMode spriteBlendMode;
+        public BlendState spriteBlendMode;
         private Texture2D texture;
         protected int minNumParticles;
         protected int maxParticles;
@@ -126,7 +126,7 @@ namespace Rebound.Particles
         #region Draw
         public override void Draw(GameTime gameTime)
         {
-            game.spriteBatch.Begin(spriteBlendMode);
+            game.spriteBatch.Begin(SpriteSortMode.Deferred, spriteBlendMode);
             if (particles != null)
             {
                 for (int i = 0; i < particles.Count; i++) //This picks a particle
