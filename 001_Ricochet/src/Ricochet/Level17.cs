@@ -97,7 +97,7 @@ namespace Ricochet
 
         public override List<string> GetCustomObjectTextureNames()
         {
-            CustomObjectTextureNames.Add("CustomObjects/Lsection");
+            CustomObjectTextureNames.Add("CustomObjects/LSection");
             CustomObjectTextureNames.Add("CustomObjects/Ramp");
             CustomObjectTextureNames.Add("PlatformLarge");
             return CustomObjectTextureNames;

@@ -114,11 +114,11 @@ namespace Ricochet
         /// </summary>
         public override List<MovingObsticle> GetMovingObsticles()
         {
-            MovingObsticles.Add(new MovingObsticle(new Vector2(500,500), new Vector2(500,700), 0.04f, "CustomObjects/Wedge"));
+            MovingObsticles.Add(new MovingObsticle(new Vector2(500,500), new Vector2(500,700), 0.04f, "CustomObjects/Wedge", 0f, false, ObstacleType.Normal));
 
-            MovingObsticles.Add(new MovingObsticle(new Vector2(800, 425), new Vector2(800,625), 0.04f, "CustomObjects/Wedge"));
-            MovingObsticles.Add(new MovingObsticle(new Vector2(800, 300), new Vector2(800, 100), 0.04f, "CustomObjects/WedgeFlipped"));
-            MovingObsticles.Add(new MovingObsticle(new Vector2(500, 225), new Vector2(500, 25),  0.04f, "CustomObjects/WedgeFlipped"));
+            MovingObsticles.Add(new MovingObsticle(new Vector2(800, 425), new Vector2(800,625), 0.04f, "CustomObjects/Wedge", 0f, false, ObstacleType.Normal));
+            MovingObsticles.Add(new MovingObsticle(new Vector2(800, 300), new Vector2(800, 100), 0.04f, "CustomObjects/WedgeFlipped", 0f, false, ObstacleType.Normal));
+            MovingObsticles.Add(new MovingObsticle(new Vector2(500, 225), new Vector2(500, 25),  0.04f, "CustomObjects/WedgeFlipped", 0f, false, ObstacleType.Normal));
 
 
 

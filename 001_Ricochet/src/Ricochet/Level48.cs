@@ -118,7 +118,7 @@ namespace Ricochet
         {
             // Adds one button on each call, using the EndProtection texture turned about half a
             // turn.
-            Buttons.Add(new Button(new Vector2(1100, 550), new Vector2(150, 550), new Vector2(140, 550), "CustomObjects/EndProtection", -3.132f));
+            Buttons.Add(new Button(new Vector2(1100, 550), new Vector2(150, 550), new Vector2(140, 550), "CustomObjects/EndProtection", -3.132f, 0f));
             return Buttons;
         }
 

@@ -11,6 +11,9 @@ namespace Ricochet
     {
         Normal,
         Bad,
-        End
+        End,
+        ButtonControlled,
+        Teleport,
+        Target
     }
 }
