@@ -162,7 +162,7 @@ namespace Rebound
                         // left, and raising needs at most 0.9, so the top is about 1.0.
                         if (masterVolume >= 0.1f)
                         {
-                            masterVolume -= 0.1f;
+                            masterVolume = (float)System.Math.Round(masterVolume - 0.1f, 1);
                         }
                 }
             }
@@ -181,7 +181,8 @@ namespace Rebound
             // Repeated 0.1f adds and subtracts drift off exact tenths. For example, three steps up
             // from zero can give slightly more than 0.3. Each band snaps a drifted value down to
             // the tenth below it. Values already at or very near a tenth fall outside the open
-            // ranges and are left alone.
+            // ranges and are left alone. A step down is rounded to the nearest tenth, since a value
+            // just under a tenth would otherwise be snapped a whole tenth lower.
             if (masterVolume > 0.1 && masterVolume < 0.2f)
             {
                 masterVolume = 0.1f;

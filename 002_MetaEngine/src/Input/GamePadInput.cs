@@ -80,7 +80,9 @@ namespace MetaEngine.Input
             if (KeyboardConversion != null)
                 return KeyboardConversion.CheckButton(button, notOldButton);
 
-            return controllerNotConnected = true;
+            // No pad and no conversion: nothing reads as pressed, and the flag notes the missing pad.
+            controllerNotConnected = true;
+            return false;
         }
 
         public Vector2 CheckLeftStick()

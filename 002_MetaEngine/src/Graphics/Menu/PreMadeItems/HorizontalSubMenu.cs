@@ -118,6 +118,8 @@ namespace MetaEngine.Graphics.Menu.PreMadeItems
         public void Select()
         {
             IsSelected = true;
+            // The press that moved the selection here must not count as a fresh one next update.
+            gpState1 = GamePad.GetState(player1);
         }
 
         public void Deselect()
