@@ -680,8 +680,8 @@ namespace Ricochet
         private void ShowNextLevelOpenMessage(int previousHighScore)
         {
             // Unlocks "Level{n+1}Locked" using the zero-based index plus one, so this relies on
-            // the same key numbering as the stored lock states.
-            if (currentLevel < MainGame.NumberOfLevels)
+            // the same key numbering as the stored lock states; the last level has no next one.
+            if (currentLevel + 1 < MainGame.NumberOfLevels)
             {
                 MainGame.LevelLockStates[string.Format("Level{0}Locked", currentLevel + 1)] = false;
             }
@@ -865,9 +865,10 @@ namespace Ricochet
             }
             else
             {
-                // Marking A as held while inactive means the press that closed a dialog does not
-                // also launch the ball.
+                // Marking A and Enter as held while inactive means the press that closed a dialog
+                // does not also launch the ball.
                 lastInputAButton = ButtonState.Pressed;
+                lastInputEnterKey = KeyState.Down;
             }
         }
 
