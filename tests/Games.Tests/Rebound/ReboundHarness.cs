@@ -64,6 +64,9 @@ namespace Games.Tests.Rebound
             platform = typeof(Game).GetField("Platform", Any).GetValue(Game);
             pumpEvents = (Action)Delegate.CreateDelegate(typeof(Action), platform, "SdlRunLoop");
             Frames(2);
+            // The game runs on the clock; here every update is 1/60 s, so a slow frame on a busy
+            // machine cannot carry a ball past a paddle.
+            Game.IsFixedTimeStep = true;
             for (int i = 0; i < padCount; i++)
                 PlugIn();
             Frames(3);
