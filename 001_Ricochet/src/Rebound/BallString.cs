@@ -37,7 +37,8 @@ namespace Rebound
 
         /// <summary>
         /// One ball of type T per dot of text, read in capitals, the top-left dot of the first
-        /// letter at (x, y). A character with no pattern, such as a space, leaves a gap.
+        /// letter at (x, y). A character with no pattern, such as a space, leaves a gap. The balls
+        /// have no gravity, so the word holds its place until its owner moves it.
         /// </summary>
         public static List<BallBase> GetBallString<T>(string text, int x, int y) where T : BallBase, new()
         {
@@ -59,6 +60,7 @@ namespace Rebound
                         {
                             T ball = new T();
                             ball.SetPosition(new Vector2(left + column * Pitch, y + row * Pitch));
+                            ball.SetGravity(0);
                             balls.Add(ball);
                         }
                     }

@@ -126,6 +126,8 @@ namespace Rebound
 
 
             HorizontalSubMenu.player1 = playerOne;
+            Menu.player1 = playerOne;
+            SingleItem.player1 = playerOne;
             Paddle.PlayerOne = playerOne;
             Paddle.PlayerTwo = playerTwo;
             #region OMFGVIBRATIONTEST

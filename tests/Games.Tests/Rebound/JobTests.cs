@@ -130,17 +130,17 @@ namespace Games.Tests.Rebound
         }
 
         [Fact]
-        public void UnpluggedPadIsAskedForWithoutConfirmingAndPauseResumesSetsVolumeAndQuits()
+        public void UnpluggedPadIsAskedForWithoutConfirmingAnotherPadTakesOverTheMenusPauseVolumeAndQuit()
         {
-            using (ReboundHarness h = new ReboundHarness())
+            using (ReboundHarness h = new ReboundHarness(2))
             {
                 h.ToMenu();
                 h.Unplug(0);
                 h.Frames(5);
                 Assert.Equal(GameState.MainMenu, h.State);
                 Assert.True(h.Get<bool>("draw1NotConnected"));
-                h.PlugIn();
-                h.Frames(3);
+                h.Press(Buttons.Start, 1);
+                Assert.Equal(PlayerIndex.Two, h.Get<PlayerIndex>("playerOne"));
                 Assert.False(h.Get<bool>("draw1NotConnected"));
 
                 h.Press(Buttons.A, 1);
@@ -158,8 +158,22 @@ namespace Games.Tests.Rebound
 
                 h.Press(Buttons.Start, 1);
                 h.Press(Buttons.DPadDown, 1);
-                h.Press(Buttons.A, 1);
+                h.Press(Buttons.A, 1, 120);
                 Assert.Equal(GameState.GameOver, h.State);
+                Assert.Equal(new Vector2(73, 100), h.Get<List<BallBase>>("gameOverBalls")[0].Position);
+
+                h.Press(Buttons.A, 1);
+                h.Press(Buttons.A, 1);
+                Assert.Equal(GameState.Credits, h.State);
+                h.Advance(2);
+                h.Press(Buttons.A, 1, 120);
+                Assert.Equal(GameState.MainMenu, h.State);
+                Assert.Equal(new Vector2(200, 100), h.Get<List<BallBase>>("mainMenuBalls")[0].Position);
+                h.Press(Buttons.DPadDown, 1);
+                h.Press(Buttons.DPadDown, 1);
+                h.Press(Buttons.DPadDown, 1);
+                h.Press(Buttons.A, 1);
+                Assert.True(h.ExitRequested);
             }
         }
 
