@@ -79,13 +79,13 @@ namespace MetaEngine.Audio
 			}
 			
 			/// <summary>
-			/// Fetches a cue by the shared name and stops that cue, not the one stored at
-			/// construction.
+			/// Stops the cue that Play started, then fetches a fresh cue by the shared name for
+			/// the next Play, since a stopped cue cannot be played again.
 			/// </summary>
 			public void Stop (Microsoft.Xna.Framework.Audio.AudioStopOptions option)
 			{
-				musicCue = AudioHelper.soundBank.GetCue (soundName);
 				musicCue.Stop (option);
+				musicCue = AudioHelper.soundBank.GetCue (soundName);
 			}
 		}
 

@@ -71,8 +71,9 @@ namespace MetaEngine.Collision
 
 				// Fraction of the last step to rewind so centers sit exactly radiiSum apart.
 				// Example: distance 6, radiiSum 10, initialDistance 14 gives (10-6)/(14-6) = 0.5.
-				// Divides by zero when the distance did not change over the step.
-				float distanceDiffCoeff = (radiiSum - distance) / (initialDistance - distance);
+				// When the distance did not change over the step (equal velocities), there is
+				// nothing to rewind and the centers stay where they are.
+				float distanceDiffCoeff = initialDistance == distance ? 0 : (radiiSum - distance) / (initialDistance - distance);
 
 				Vector2 objPos1AtCollPoint = new Vector2 (obj1.Center.X - obj1.Velocity.Value.X * distanceDiffCoeff, obj1.Center.Y - obj1.Velocity.Value.Y * distanceDiffCoeff);
 				Vector2 objPos2AtCollPoint = new Vector2 (obj2.Center.X - obj2.Velocity.Value.X * distanceDiffCoeff, obj2.Center.Y - obj2.Velocity.Value.Y * distanceDiffCoeff);

@@ -106,9 +106,8 @@ namespace MetaEngine.Graphics
             {
                 for (int XPos = XStartIndex; XPos >= 0 && XPos < Xitems; XPos += XDirection)
                 {
-                    // Cell rectangles start at the texture origin, not at the source rectangle's X
-                    // and Y; only its size is used.
-                    Rectangle rect = new Rectangle(XPos * Width, YPos * Height, Width, Height);
+                    // Cell rectangles are counted from the source rectangle's X and Y.
+                    Rectangle rect = new Rectangle(source.Value.X + XPos * Width, source.Value.Y + YPos * Height, Width, Height);
                     Image image = new Image( texture, rect, new Vector2(0, 0), new Vector2(1, 1), Color.White);
                     images.Add (image);
                 }
@@ -148,7 +147,7 @@ namespace MetaEngine.Graphics
             {
                 for (int YPos = YStartIndex; YPos >= 0 && YPos < Yitems; YPos += YDirection)
                 {
-                    Rectangle rect = new Rectangle(XPos * Width, YPos * Height, Width, Height);
+                    Rectangle rect = new Rectangle(source.Value.X + XPos * Width, source.Value.Y + YPos * Height, Width, Height);
                     Image image = new Image( texture, rect, new Vector2(0, 0), new Vector2(1, 1), Color.White);
                     images.Add (image);
                 }

@@ -188,7 +188,7 @@ namespace MetaEngine.Input
 
         public void JoyPadVibration(PlayerIndex playerIndex, float leftMotor, float rightMotor)
         {
-            GamePad.SetVibration(playerIndex, 1f, 1f);
+            GamePad.SetVibration(playerIndex, leftMotor, rightMotor);
         }
 
         public void JoyPadStopVibration(PlayerIndex playerIndex, float leftMotor, float rightMotor)

@@ -22,7 +22,7 @@ namespace Games.Tests.MetaEngine
         }
 
         [Fact]
-        public void MovingCirclesBounceApartAtTheirContactPoint()
+        public void MovingCirclesBounceApartAtTheirContactPointAndStillOnesStayPut()
         {
             BoundingCircle left = new BoundingCircle(4, 0, 5) { Velocity = new Vector2(4, 0) };
             BoundingCircle right = new BoundingCircle(10, 0, 5) { Velocity = new Vector2(-4, 0) };
@@ -38,6 +38,11 @@ namespace Games.Tests.MetaEngine
             Assert.True(CollisionReaction.React(ball1, ball2, info));
             Assert.Equal(new Vector2(-4, 0), ball1.Velocity);
             Assert.Equal(new Vector2(4, 0), ball2.Velocity);
+
+            // Overlapping at the same velocity: nothing to rewind, the centers stay.
+            info = CollisionDetection.Detect(new BoundingCircle(0, 0, 5) { Velocity = Vector2.Zero }, new BoundingCircle(6, 0, 5) { Velocity = Vector2.Zero });
+            Assert.Equal(new Vector2(6, 0), info.Object2Position.Value);
+            Assert.Equal(new Vector2(5, 0), info.PointOfCollision.Value);
         }
 
         [Fact]

@@ -26,6 +26,7 @@ namespace Games.Tests.Rebound
             using (ReboundHarness h = new ReboundHarness(2))
             {
                 Assert.Equal(GameState.TitleScreen, h.State);
+                Assert.Equal(new Rectangle(0, -10, 390, 56), h.Get<global::MetaEngine.Graphics.AnimatedSprite>("Logo").Image.Source);
                 Assert.Equal(SoundState.Playing, Music(h, "titleMusicInstance"));
                 h.ToMenu(1);
 

@@ -153,9 +153,9 @@ namespace MetaEngine.Graphics.Menu.PreMadeItems
             }
 
             GamePadState currentGamePadState1 = GamePad.GetState(player1);
-            // Left and right are checked on every update while held, with no previous-state
-            // comparison. SelectedItem stays clamped to 0 through Items.Count - 1.
-            if (currentGamePadState1.DPad.Left == ButtonState.Pressed || GamePad.GetState(player1).ThumbSticks.Left.X < -0.5f)
+            // Left and right count once per press: the D-pad must be up and the stick within half
+            // deflection in the previous state. SelectedItem stays clamped to 0 through Items.Count - 1.
+            if (currentGamePadState1.DPad.Left == ButtonState.Pressed && gpOldState1.DPad.Left != ButtonState.Pressed || GamePad.GetState(player1).ThumbSticks.Left.X < -0.5f && gpOldState1.ThumbSticks.Left.X >= -0.5f)
             {
                 if (SelectedItem > 0)
                 {
@@ -165,7 +165,7 @@ namespace MetaEngine.Graphics.Menu.PreMadeItems
                 // a right input actually moves the selection.
                 isHard = false;
             }
-            else if (GamePad.GetState(player1).DPad.Right == ButtonState.Pressed || GamePad.GetState(player1).ThumbSticks.Left.X > 0.5f)
+            else if (GamePad.GetState(player1).DPad.Right == ButtonState.Pressed && gpOldState1.DPad.Right != ButtonState.Pressed || GamePad.GetState(player1).ThumbSticks.Left.X > 0.5f && gpOldState1.ThumbSticks.Left.X <= 0.5f)
             {
                 if (SelectedItem < Items.Count - 1)
                 {
