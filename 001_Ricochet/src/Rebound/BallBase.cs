@@ -157,6 +157,7 @@ namespace Rebound
                 if (SparkleTimer > SparkleTimerEnd)
                 {
                     SparkleBool = false;
+                    SparkleTimer = 0;
                 }
             }
         }

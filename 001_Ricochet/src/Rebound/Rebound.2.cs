@@ -364,8 +364,8 @@ namespace Rebound
         }
         /// <summary>
         /// The first pad to press Start becomes player one, and the menus are pointed at it. If
-        /// several pads press on the same frame, the highest index is assigned last and wins. Each
-        /// match also starts its own storage selector request.
+        /// several pads press on the same frame, the lowest index wins, and only its match starts
+        /// the storage selector request.
         /// </summary>
         private void ControllerStateScreenUpdate()
         {
@@ -388,6 +388,7 @@ namespace Rebound
                     // The storage selector is asynchronous, and FindStorageDevice receives the
                     // result later. The state has already moved on to the menu.
                     Guide.BeginShowStorageDeviceSelector(FindStorageDevice, "loadRequest");
+                    return;
                 }
                 if (GamePad.GetState(PlayerIndex.Two).Buttons.Start == ButtonState.Pressed)
                 {
@@ -402,6 +403,7 @@ namespace Rebound
                     gameState = GameState.MainMenu;
                
                     Guide.BeginShowStorageDeviceSelector(FindStorageDevice, "loadRequest");
+                    return;
                 }
                 if (GamePad.GetState(PlayerIndex.Three).Buttons.Start == ButtonState.Pressed)
                 {
@@ -416,6 +418,7 @@ namespace Rebound
                     gameState = GameState.MainMenu;
                     
                     Guide.BeginShowStorageDeviceSelector(FindStorageDevice, "loadRequest");
+                    return;
                 }
                 if (GamePad.GetState(PlayerIndex.Four).Buttons.Start == ButtonState.Pressed)
                 {

@@ -68,7 +68,7 @@ namespace Rebound
                     {
                         GameTypeRight += 1;
                     }
-                    if (!pad1.IsConnected && key1State.IsKeyDown(Keys.Up) && !oldKey1State.IsKeyDown(Keys.Up))
+                    if (key1State.IsKeyDown(Keys.Up) && !oldKey1State.IsKeyDown(Keys.Up))
                     {
                         GameTypeRight++;
                     }

@@ -560,8 +560,8 @@ namespace Rebound
                 }
             }
 
-            // score2 is only considered, and the save only requested, when score placed on the
-            // table; a qualifying second score alone is not recorded.
+            // Each score that places on the table is recorded, and a save is requested when either
+            // one did.
             if (swapIndex > -1)
             {
                 // Shifting runs from the bottom up so each entry is copied before it is
@@ -592,55 +592,56 @@ namespace Rebound
                 }
                 hs_Data.Score[swapIndex] = score;
 
-                // The second search runs over the table that already holds score, so if both
-                // players tie, player two's entry lands directly below player one's.
-                swapIndex = -1;
-                for (int i = 0; i < hs_Data.Count; ++i)
+                // Flags that the in-memory table differs from the stored one until
+                // SaveHighScore completes.
+                canLoadSave = true;
+            }
+
+            // The second search runs over the table that already holds score, so if both
+            // players tie, player two's entry lands directly below player one's.
+            swapIndex = -1;
+            for (int i = 0; i < hs_Data.Count; ++i)
+            {
+                if (score2 > hs_Data.Score[i])
                 {
-                    if (score2 > hs_Data.Score[i])
-                    {
-                        swapIndex = i;
-                        break;
-                    }
+                    swapIndex = i;
+                    break;
+                }
+            }
+
+            if (swapIndex > -1)
+            {
+                for (int i = hs_Data.Count - 1; i > swapIndex; i--)
+                {
+                    hs_Data.PlayerName[i] = hs_Data.PlayerName[i - 1];
+                    hs_Data.Score[i] = hs_Data.Score[i - 1];
                 }
 
-                if (swapIndex > -1)
+                if (Gamer.SignedInGamers[playerTwo] != null)
                 {
-                    for (int i = hs_Data.Count - 1; i > swapIndex; i--)
-                    {
-                        hs_Data.PlayerName[i] = hs_Data.PlayerName[i - 1];
-                        hs_Data.Score[i] = hs_Data.Score[i - 1];
-                    }
-
-                    if (Gamer.SignedInGamers[playerTwo] != null)
-                    {
-                        if (Gamer.SignedInGamers[playerTwo].IsGuest)
-                        {
-                            hs_Data.PlayerName[swapIndex] = "Guest";
-                        }
-                        else
-                        {
-                            hs_Data.PlayerName[swapIndex] = Gamer.SignedInGamers[playerTwo].Gamertag;
-                        }
-                    }
-                    else
+                    if (Gamer.SignedInGamers[playerTwo].IsGuest)
                     {
                         hs_Data.PlayerName[swapIndex] = "Guest";
                     }
-                    hs_Data.Score[swapIndex] = score2;
-
-                    // Flags that the in-memory table differs from the stored one until
-                    // SaveHighScore completes.
-                    canLoadSave = true;
-
-                    // The selector is only started while the Guide is closed, since it cannot be
-                    // shown over it, and only before any device was chosen; after that no save is
-                    // started here, and the updated table stays in memory.
-                    if (!Guide.IsVisible && !hasBegun)
+                    else
                     {
-                        Guide.BeginShowStorageDeviceSelector(FindStorageDevice, "saveRequest");
+                        hs_Data.PlayerName[swapIndex] = Gamer.SignedInGamers[playerTwo].Gamertag;
                     }
                 }
+                else
+                {
+                    hs_Data.PlayerName[swapIndex] = "Guest";
+                }
+                hs_Data.Score[swapIndex] = score2;
+                canLoadSave = true;
+            }
+
+            // The selector is only started while the Guide is closed, since it cannot be
+            // shown over it, and only before any device was chosen; after that no save is
+            // started here, and the updated table stays in memory.
+            if (canLoadSave && !Guide.IsVisible && !hasBegun)
+            {
+                Guide.BeginShowStorageDeviceSelector(FindStorageDevice, "saveRequest");
             }
         }
 

@@ -633,9 +633,9 @@ namespace Rebound
                     ballList.RemoveAt(i);
                 }
             }
-            // endGame forces the round over whatever the ball count. This also resets state when
-            // the branches above did not run.
-            if (endGame)
+            // endGame forces the round over whatever the ball count. It runs only when the branches
+            // above did not already end the round, so their final scores stand.
+            if (endGame && gameState != GameState.GameOver)
             {
                 // Play GameOver
                 sound.Play(GameOver);

@@ -50,7 +50,7 @@ namespace Ricochet
             m_DoorEndPosition = doorEndPosition;
 
             // The direction is Positive if either axis increases. A door that goes up on one axis
-            // and down on the other will only move along the increasing axis.
+            // and down on the other steps its decreasing axis down as well (UpdateButton).
             if (doorPosition.X < doorEndPosition.X || doorPosition.Y < doorEndPosition.Y)
             {
                 m_MovingDirection = ObsticleMovementDirection.Positive;
@@ -84,12 +84,22 @@ namespace Ricochet
                 {
                     // Position moves 0.2 sim units per update and can overshoot the target by up
                     // to one step, because the check runs before the step.
-                    if (m_DoorObject.Body.Position.X < ConvertUnits.ToSimUnits(m_DoorEndPosition.X))
+                    if (m_DoorStartPosition.X > m_DoorEndPosition.X)
+                    {
+                        if (m_DoorObject.Body.Position.X > ConvertUnits.ToSimUnits(m_DoorEndPosition.X))
+                            m_DoorObject.Body.Position = new Vector2(m_DoorObject.Body.Position.X - 0.2f, m_DoorObject.Body.Position.Y);
+                    }
+                    else if (m_DoorObject.Body.Position.X < ConvertUnits.ToSimUnits(m_DoorEndPosition.X))
                     {
                         m_DoorObject.Body.Position = new Vector2(m_DoorObject.Body.Position.X + 0.2f, m_DoorObject.Body.Position.Y);
                     }
 
-                    if (m_DoorObject.Body.Position.Y < ConvertUnits.ToSimUnits(m_DoorEndPosition.Y))
+                    if (m_DoorStartPosition.Y > m_DoorEndPosition.Y)
+                    {
+                        if (m_DoorObject.Body.Position.Y > ConvertUnits.ToSimUnits(m_DoorEndPosition.Y))
+                            m_DoorObject.Body.Position = new Vector2(m_DoorObject.Body.Position.X, m_DoorObject.Body.Position.Y - 0.2f);
+                    }
+                    else if (m_DoorObject.Body.Position.Y < ConvertUnits.ToSimUnits(m_DoorEndPosition.Y))
                     {
                         m_DoorObject.Body.Position = new Vector2(m_DoorObject.Body.Position.X, m_DoorObject.Body.Position.Y + 0.2f);
                     }
@@ -165,7 +175,7 @@ namespace Ricochet
             }
 
             Outer = FarseerPhysics.Factories.BodyFactory.CreateCompoundPolygon(world, Polygons, 1);
-            Outer.BodyType = FarseerPhysics.Dynamics.BodyType.Dynamic;
+            Outer.BodyType = FarseerPhysics.Dynamics.BodyType.Static;
 
             Outer.Position = ConvertUnits.ToSimUnits(Position);
             Outer.Rotation = startRotation;
@@ -220,16 +230,16 @@ namespace Ricochet
         }
 
         /// <summary>
-        /// Both sprites are drawn about their texture centre at the body position, in display
-        /// units.
+        /// Both sprites are drawn about their traced shape's centroid (CustomOffset), which is the
+        /// body origin, at the body position, in display units.
         /// </summary>
         public void Draw(SpriteBatch spriteBatch)
         {
             spriteBatch.Draw(m_CurrentButtonTexture, ConvertUnits.ToDisplayUnits(m_ButtonObject.Body.Position), null, Color.White, m_ButtonObject.Body.Rotation,
-                               new Vector2(m_CurrentButtonTexture.Width / 2, m_CurrentButtonTexture.Height / 2), 1.0f, SpriteEffects.None, 0);
+                               m_ButtonObject.CustomOffset, 1.0f, SpriteEffects.None, 0);
 
             spriteBatch.Draw(m_DoorTexture, ConvertUnits.ToDisplayUnits(m_DoorObject.Body.Position), null, Color.White, m_DoorObject.Body.Rotation,
-                                new Vector2(m_DoorTexture.Width / 2, m_DoorTexture.Height / 2), 1.0f, SpriteEffects.None, 0);
+                                m_DoorObject.CustomOffset, 1.0f, SpriteEffects.None, 0);
         }      
     }
 }

@@ -885,7 +885,7 @@ namespace Ricochet
             {
                 ResetGame();
             }
-            else if (ballBody.LinearVelocity.X > 100 || ballBody.LinearVelocity.Y > 100)
+            else if (Math.Abs(ballBody.LinearVelocity.X) > 100 || Math.Abs(ballBody.LinearVelocity.Y) > 100)
             {
                 ResetGame();
             }

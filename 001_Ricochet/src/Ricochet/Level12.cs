@@ -108,7 +108,6 @@ namespace Ricochet
             CustomObjectRotations.Add(0);
             // -3.132 radians is just short of a half turn.
             CustomObjectRotations.Add(-3.132f);
-            CustomObjectRotations.Add(-3.132f);
             return CustomObjectRotations;
         }
 

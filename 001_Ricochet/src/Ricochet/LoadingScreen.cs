@@ -36,7 +36,8 @@ namespace Ricochet
     {
         this.loadingIsSlow = loadingIsSlow;
         this.screensToLoad = screensToLoad;
-        ContentManager content = new ContentManager(screenManager.Game.Services, "Content");
+        // The game's own content manager keeps one copy of the texture for every loading screen.
+        ContentManager content = screenManager.Game.Content;
         loadingBackground = content.Load<Texture2D>("Background");
     }
     #endregion

@@ -93,23 +93,25 @@ namespace Ricochet
         {
             if(m_MovementDirection == ObsticleMovementDirection.Negative)
             {
-            if (m_MovementOffset.X < 0)
+            // Each axis moves against its own sign in the master offset until its offset has passed
+            // zero, so a path that goes right and up moves on both axes.
+            if (m_MovementOffset.X * m_MasterMovementOffset.X > 0)
             
                 {
                     // The body moves in sim units by m_MovementSpeed, while the offset is counted
                     // in display units, so each step closes the offset by
                     // ToDisplayUnits(m_MovementSpeed).
-                    TextureObject.Body.Position = new Vector2(TextureObject.Body.Position.X + m_MovementSpeed, TextureObject.Body.Position.Y);
-                    m_MovementOffset.X += ConvertUnits.ToDisplayUnits(m_MovementSpeed);
+                    TextureObject.Body.Position = new Vector2(TextureObject.Body.Position.X - System.Math.Sign(m_MasterMovementOffset.X) * m_MovementSpeed, TextureObject.Body.Position.Y);
+                    m_MovementOffset.X -= System.Math.Sign(m_MasterMovementOffset.X) * ConvertUnits.ToDisplayUnits(m_MovementSpeed);
                 }
-            if (m_MovementOffset.Y < 0)
+            if (m_MovementOffset.Y * m_MasterMovementOffset.Y > 0)
                 {
-                    TextureObject.Body.Position = new Vector2(TextureObject.Body.Position.X, TextureObject.Body.Position.Y + m_MovementSpeed);
-                    m_MovementOffset.Y += ConvertUnits.ToDisplayUnits(m_MovementSpeed);
+                    TextureObject.Body.Position = new Vector2(TextureObject.Body.Position.X, TextureObject.Body.Position.Y - System.Math.Sign(m_MasterMovementOffset.Y) * m_MovementSpeed);
+                    m_MovementOffset.Y -= System.Math.Sign(m_MasterMovementOffset.Y) * ConvertUnits.ToDisplayUnits(m_MovementSpeed);
                 }
             // Both axes must be settled before reversing; the negated master offset then sends the
             // obstacle back along the same span.
-            if (m_MovementOffset.X >= 0 && m_MovementOffset.Y >= 0)
+            if (m_MovementOffset.X * m_MasterMovementOffset.X <= 0 && m_MovementOffset.Y * m_MasterMovementOffset.Y <= 0)
             {
                 m_MovementDirection = ObsticleMovementDirection.Positive;
                 // Negating the master each time flips the offset sign, so the branch tested next
@@ -120,19 +122,19 @@ namespace Ricochet
             }
             else
             {
-                if (m_MovementOffset.X > 0)
+                if (m_MovementOffset.X * m_MasterMovementOffset.X > 0)
                 {
-                    TextureObject.Body.Position = new Vector2(TextureObject.Body.Position.X - m_MovementSpeed, TextureObject.Body.Position.Y);
-                    m_MovementOffset.X -= ConvertUnits.ToDisplayUnits(m_MovementSpeed); 
+                    TextureObject.Body.Position = new Vector2(TextureObject.Body.Position.X - System.Math.Sign(m_MasterMovementOffset.X) * m_MovementSpeed, TextureObject.Body.Position.Y);
+                    m_MovementOffset.X -= System.Math.Sign(m_MasterMovementOffset.X) * ConvertUnits.ToDisplayUnits(m_MovementSpeed); 
                 }
-                if (m_MovementOffset.Y > 0)
+                if (m_MovementOffset.Y * m_MasterMovementOffset.Y > 0)
                 {
-                    TextureObject.Body.Position = new Vector2(TextureObject.Body.Position.X, TextureObject.Body.Position.Y - m_MovementSpeed);
-                    m_MovementOffset.Y -= ConvertUnits.ToDisplayUnits(m_MovementSpeed);
+                    TextureObject.Body.Position = new Vector2(TextureObject.Body.Position.X, TextureObject.Body.Position.Y - System.Math.Sign(m_MasterMovementOffset.Y) * m_MovementSpeed);
+                    m_MovementOffset.Y -= System.Math.Sign(m_MasterMovementOffset.Y) * ConvertUnits.ToDisplayUnits(m_MovementSpeed);
                 }
                 // With a zero offset on both axes this test passes every frame, so the direction
                 // flips each frame while the body stays put.
-                if (m_MovementOffset.X <= 0 && m_MovementOffset.Y <= 0)
+                if (m_MovementOffset.X * m_MasterMovementOffset.X <= 0 && m_MovementOffset.Y * m_MasterMovementOffset.Y <= 0)
                 {
                     m_MovementDirection = ObsticleMovementDirection.Negative;
                     m_MovementOffset = -m_MasterMovementOffset;

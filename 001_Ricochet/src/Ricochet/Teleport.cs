@@ -179,17 +179,19 @@ namespace Ricochet
         {
             if (m_MovementDirection == ObsticleMovementDirection.Negative)
             {
-                if (m_MovementOffset.X < 0)
+                // Each axis moves against its own sign in the master offset until its offset has
+                // passed zero, so an end that goes right and up moves on both axes.
+                if (m_MovementOffset.X * m_MasterMovementOffset.X > 0)
                 {
-                    m_EndPosition = new Vector2(m_EndPosition.X + m_MovementSpeed, m_EndPosition.Y);
-                    m_MovementOffset.X += m_MovementSpeed;
+                    m_EndPosition = new Vector2(m_EndPosition.X - System.Math.Sign(m_MasterMovementOffset.X) * m_MovementSpeed, m_EndPosition.Y);
+                    m_MovementOffset.X -= System.Math.Sign(m_MasterMovementOffset.X) * m_MovementSpeed;
                 }
-                if (m_MovementOffset.Y < 0)
+                if (m_MovementOffset.Y * m_MasterMovementOffset.Y > 0)
                 {
-                    m_EndPosition = new Vector2(m_EndPosition.X, m_EndPosition.Y + m_MovementSpeed);
-                    m_MovementOffset.Y += m_MovementSpeed;
+                    m_EndPosition = new Vector2(m_EndPosition.X, m_EndPosition.Y - System.Math.Sign(m_MasterMovementOffset.Y) * m_MovementSpeed);
+                    m_MovementOffset.Y -= System.Math.Sign(m_MasterMovementOffset.Y) * m_MovementSpeed;
                 }
-                if (m_MovementOffset.X >= 0 && m_MovementOffset.Y >= 0)
+                if (m_MovementOffset.X * m_MasterMovementOffset.X <= 0 && m_MovementOffset.Y * m_MasterMovementOffset.Y <= 0)
                 {
                     m_MovementDirection = ObsticleMovementDirection.Positive;
                     // On reversal the offset is reset to the negated full span. In the example,
@@ -201,19 +203,19 @@ namespace Ricochet
             }
             else
             {
-                if (m_MovementOffset.X > 0)
+                if (m_MovementOffset.X * m_MasterMovementOffset.X > 0)
                 {
 
-                    m_EndPosition = new Vector2(m_EndPosition.X - m_MovementSpeed, m_EndPosition.Y);
-                    m_MovementOffset.X -= m_MovementSpeed;
+                    m_EndPosition = new Vector2(m_EndPosition.X - System.Math.Sign(m_MasterMovementOffset.X) * m_MovementSpeed, m_EndPosition.Y);
+                    m_MovementOffset.X -= System.Math.Sign(m_MasterMovementOffset.X) * m_MovementSpeed;
                 }
-                if (m_MovementOffset.Y > 0)
+                if (m_MovementOffset.Y * m_MasterMovementOffset.Y > 0)
                 {
 
-                    m_EndPosition = new Vector2(m_EndPosition.X, m_EndPosition.Y - m_MovementSpeed);
-                    m_MovementOffset.Y -= m_MovementSpeed;
+                    m_EndPosition = new Vector2(m_EndPosition.X, m_EndPosition.Y - System.Math.Sign(m_MasterMovementOffset.Y) * m_MovementSpeed);
+                    m_MovementOffset.Y -= System.Math.Sign(m_MasterMovementOffset.Y) * m_MovementSpeed;
                 }
-                if (m_MovementOffset.X <= 0 && m_MovementOffset.Y <= 0)
+                if (m_MovementOffset.X * m_MasterMovementOffset.X <= 0 && m_MovementOffset.Y * m_MasterMovementOffset.Y <= 0)
                 {
                     m_MovementDirection = ObsticleMovementDirection.Negative;
                     m_MovementOffset = -m_MasterMovementOffset;

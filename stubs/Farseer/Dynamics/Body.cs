@@ -1,11 +1,10 @@
 // Part of a small working replacement for Farseer Physics 3.x, written for Ricochet: only the
 // members the game calls.
 //
-// Only a Dynamic body made of circles is moved by the World (gravity, forces, contacts). Ricochet
-// also makes its button and door bodies Dynamic (Button.cs) but places and turns them itself by
-// setting Position and Rotation: a Dynamic body of polygons stays where the game puts it, as a
-// resting Farseer body does, and meets the ball like a Static one. There are no polygon-against-
-// polygon dynamics and no angular motion; Rotation only ever changes when the game sets it.
+// Only a Dynamic body made of circles is moved by the World (gravity, forces, contacts). A body
+// of polygons stays where the game puts it by setting Position and Rotation, and meets the ball
+// like a Static one. There are no polygon-against-polygon dynamics and no angular motion;
+// Rotation only ever changes when the game sets it.
 using System.Collections.Generic;
 using FarseerPhysics.Collision.Shapes;
 using Microsoft.Xna.Framework;

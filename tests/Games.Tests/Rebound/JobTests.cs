@@ -157,10 +157,13 @@ namespace Games.Tests.Rebound
                 h.Press(Buttons.A, 1);
                 Assert.False(h.Get<bool>("pause"));
 
+                h.Set("score", 3);
+                h.Get<List<BallBase>>("ballList").Clear();
                 h.Press(Buttons.Start, 1);
                 h.Press(Buttons.DPadDown, 1);
                 h.Press(Buttons.A, 1, 120);
                 Assert.Equal(GameState.GameOver, h.State);
+                Assert.Equal(3, h.Get<int>("playerOneScore"));
                 Assert.Equal(new Vector2(73, 100), h.Get<List<BallBase>>("gameOverBalls")[0].Position);
 
                 h.Press(Buttons.A, 1);

@@ -16,7 +16,7 @@ namespace Games.Tests.Rebound
         static readonly Vector2 Bottom = new Vector2(400, 705);
 
         [Fact]
-        public void TableTakesAScoreBelowEqualOnesShiftsTheRestDownAndDropsTheLast()
+        public void TableTakesEachPlayersScoreBelowEqualOnesShiftsTheRestDownAndDropsTheLast()
         {
             using (ReboundHarness h = new ReboundHarness())
             {
@@ -33,6 +33,10 @@ namespace Games.Tests.Rebound
                 h.Call("SortDataThenSave", 15000, 15000);
                 Assert.Equal(new[] { 20000, 15000, 15000, 15000, 12000, 10000, 6400, 3200, 1600, 800 }, table.Score);
                 Assert.Equal(new[] { "Morgan", "Guest", "Guest", "Guest", "Riley" }, table.PlayerName[1..6]);
+
+                // Player two places even when player one does not.
+                h.Call("SortDataThenSave", 50, 5000);
+                Assert.Equal(new[] { 6400, 5000, 3200, 1600 }, table.Score[6..10]);
             }
         }
 

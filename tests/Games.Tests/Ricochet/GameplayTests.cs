@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using FarseerPhysics.Dynamics;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.GamerServices;
@@ -144,13 +145,48 @@ namespace Games.Tests.Ricochet
                 ball.LinearVelocity = new Vector2(0, 101);
                 h.Step(1);
                 Assert.Equal(2, Get<int>(game, "attempts"));
+                h.Tap(Keys.Enter);
+                ball.LinearVelocity = new Vector2(0, -101);
+                h.Step(1);
+                Assert.Equal(3, Get<int>(game, "attempts"));
 
                 h.Tap(Keys.Enter);
                 h.Step(1, Keys.X);
-                Assert.Equal(3, Get<int>(game, "attempts"));
+                Assert.Equal(4, Get<int>(game, "attempts"));
                 Assert.False(Get<bool>(game, "gameInProgress"));
                 h.Step(3, Keys.X);
-                Assert.Equal(3, Get<int>(game, "attempts"));
+                Assert.Equal(4, Get<int>(game, "attempts"));
+            }
+        }
+
+        [Fact]
+        public void AMovingObstacleATeleportEndAndAnOpenedDoorGoRightAndUpToTheirEnd()
+        {
+            Body body = new Body(new World(Vector2.Zero)) { Position = ConvertUnits.ToSimUnits(new Vector2(100, 300)) };
+            MovingObsticle obstacle = new MovingObsticle(new Vector2(100, 300), new Vector2(420, -20), 0.05f, "PlatformLarge", 0, false, ObstacleType.Normal);
+            obstacle.TextureObject = new CustomTextureObject { Body = body };
+            Teleport teleport = new Teleport(Vector2.Zero, new Vector2(100, 300), new Vector2(420, -20), 1.6f);
+            foreach (Vector2 end in new[] { new Vector2(420, -20), new Vector2(100, 300) })
+            {
+                for (int i = 0; i < 200; i++)
+                {
+                    obstacle.UpdateObsticlePosition();
+                    teleport.AnimateTeleportPosition();
+                }
+                Assert.InRange(Vector2.Distance(end, ConvertUnits.ToDisplayUnits(body.Position)), 0, 2);
+                Assert.InRange(Vector2.Distance(end, Get<Vector2>(teleport, "m_EndPosition")), 0, 2);
+            }
+
+            using (RicochetHarness h = new RicochetHarness())
+            {
+                Type type = typeof(GameplayScreen).Assembly.GetType("Ricochet.Button");
+                object button = Activator.CreateInstance(type, new Vector2(0, 600), new Vector2(100, 300), new Vector2(420, -20), "PlatformLarge", 0f, 0f);
+                type.GetMethod("LoadContent").Invoke(button, new object[] { h.Game.Content, new World(Vector2.Zero) });
+                type.GetField("m_IsDoorOpen", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(button, true);
+                for (int i = 0; i < 60; i++)
+                    type.GetMethod("UpdateButton").Invoke(button, null);
+                Body door = Get<CustomTextureObject>(button, "m_DoorObject").Body;
+                Assert.InRange(Vector2.Distance(new Vector2(420, -20), ConvertUnits.ToDisplayUnits(door.Position)), 0, 10);
             }
         }
 

@@ -108,14 +108,14 @@ namespace Rebound.Particles
             {
                 for (int i = 0; i < particles.Count; i++)
                 {
-                    // Removing at i shifts the list, so the next particle skips its update for
+                    // Removing at i shifts the list, so i steps back to update the next particle
                     // this frame.
                     if (particles[i].timer < particles[i].timeAlive)
                     {
                         particles[i].Update(time);
                         if (particles[i].timer > particles[i].timeAlive)
                         {
-                            particles.RemoveAt(i);
+                            particles.RemoveAt(i--);
                         }
                     }
                 }
