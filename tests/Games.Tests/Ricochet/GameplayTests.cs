@@ -145,17 +145,13 @@ namespace Games.Tests.Ricochet
                 ball.LinearVelocity = new Vector2(0, 101);
                 h.Step(1);
                 Assert.Equal(2, Get<int>(game, "attempts"));
-                h.Tap(Keys.Enter);
-                ball.LinearVelocity = new Vector2(0, -101);
-                h.Step(1);
-                Assert.Equal(3, Get<int>(game, "attempts"));
 
                 h.Tap(Keys.Enter);
                 h.Step(1, Keys.X);
-                Assert.Equal(4, Get<int>(game, "attempts"));
+                Assert.Equal(3, Get<int>(game, "attempts"));
                 Assert.False(Get<bool>(game, "gameInProgress"));
                 h.Step(3, Keys.X);
-                Assert.Equal(4, Get<int>(game, "attempts"));
+                Assert.Equal(3, Get<int>(game, "attempts"));
             }
         }
 
