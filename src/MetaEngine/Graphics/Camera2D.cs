@@ -48,10 +48,10 @@ namespace MetaEngine.Graphics
             // ratio. Default 1280x720 on 1920x1200 at 1.0 gives scales 1.5 and 1.667, so 1.5.
             Vector2 scaleFactor = (screenSize * safeAreaPercent) / (defaultSize);
             this.ScaleComponent = Math.Min(scaleFactor.X, scaleFactor.Y);
-            Vector2 centerOfDefaultSize = defaultSize * this.ScaleComponent;
+            Vector2 scaledDefaultSize = defaultSize * this.ScaleComponent;
             // Centers the scaled area: the example gives 1920x1080 content and an offset of (0,
             // 60).
-            this.OffsetComponent = (screenSize - centerOfDefaultSize) / 2;
+            this.OffsetComponent = (screenSize - scaledDefaultSize) / 2;
         }
 
         public Vector2 TransformPosition(Vector2 position)
