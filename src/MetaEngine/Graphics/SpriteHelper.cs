@@ -26,9 +26,9 @@ namespace MetaEngine.Graphics
 
         public void DrawSprites(params Sprite[] sprites)
         {
-            foreach (Sprite Sprite in sprites)
+            foreach (Sprite sprite in sprites)
             {
-                DrawSprite(Sprite);
+                DrawSprite(sprite);
             }
         }
 

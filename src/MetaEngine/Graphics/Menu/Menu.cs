@@ -85,11 +85,11 @@ namespace MetaEngine.Graphics.Menu
 
         public void Update(GameTime gameTime)
         {
-            int res_ = Items[Selected].Update(gameTime, Input);
+            int direction = Items[Selected].Update(gameTime, Input);
             int old = Selected;
-            if (res_ != 0)
+            if (direction != 0)
             {
-                Selected = FindSelectable(Selected, res_);
+                Selected = FindSelectable(Selected, direction);
             }
             // Deselect then Select keeps exactly one item marked as selected.
             if (old != Selected)
@@ -111,11 +111,11 @@ namespace MetaEngine.Graphics.Menu
         public bool UpdateNoEvent(GameTime gameTime, out MenuItemSelectedEventArgs eventArgs)
         {
             eventArgs = null;
-            int res_ = Items[Selected].Update(gameTime, Input);
+            int direction = Items[Selected].Update(gameTime, Input);
             int old = Selected;
-            if (res_ != 0)
+            if (direction != 0)
             {
-                Selected = FindSelectable(Selected, res_);
+                Selected = FindSelectable(Selected, direction);
             }
             if (old != Selected)
             {
@@ -162,9 +162,9 @@ namespace MetaEngine.Graphics.Menu
         {
             // Each item returns where the next one starts, stacking items downward.
             int YPos = StartYPosition;
-            foreach (var i in Items)
+            foreach (var item in Items)
             {
-                YPos = i.Draw(spriteBatch, YPos, ScreenWidth, NormalColor, SelectedColor);
+                YPos = item.Draw(spriteBatch, YPos, ScreenWidth, NormalColor, SelectedColor);
             }
         }
     }

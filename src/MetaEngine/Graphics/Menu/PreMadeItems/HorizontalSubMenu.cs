@@ -283,17 +283,17 @@ namespace MetaEngine.Graphics.Menu.PreMadeItems
                 color = nColor;
                 if (SelectedItem == i) color = sColor;
 
-                Image img2 = Items[i];
+                Image itemImg = Items[i];
 
                 if (i == SelectedItem && SelectedItems[i] != null)
-                    img2 = SelectedItems[i];
+                    itemImg = SelectedItems[i];
 
-                color = ColorHelper.MultiplyColors(color, img2.Tint);
+                color = ColorHelper.MultiplyColors(color, itemImg.Tint);
 
-                spriteBatch.Draw(img2.Texture, new Vector2(XPos, YPos), img2.Source, color,
-                    img2.RotationRadians, img2.Origin, img2.Scale, SpriteEffects.None, 0f);
+                spriteBatch.Draw(itemImg.Texture, new Vector2(XPos, YPos), itemImg.Source, color,
+                    itemImg.RotationRadians, itemImg.Origin, itemImg.Scale, SpriteEffects.None, 0f);
 
-                XPos += img2.Width + SpaceBetweenItems;
+                XPos += itemImg.Width + SpaceBetweenItems;
             }
 
             // Returns the Y position below the tallest item, which is where the next menu entry
