@@ -56,11 +56,9 @@ namespace MetaEngine.Collision
 			// the flag and any one velocity are set.
 			if (obj1.Velocity != null && obj2.Velocity != null) {
 				//	Calculate point of collision
-				Vector2 vector1 = obj1.Velocity.Value;
-				float speedObj1 = vector1.Length ();
+				float speedObj1 = obj1.Velocity.Value.Length ();
 
-				Vector2 vector2 = obj2.Velocity.Value;
-				float speedObj2 = vector2.Length ();
+				float speedObj2 = obj2.Velocity.Value.Length ();
 
 				// Positions one step back are taken as center minus one full velocity, so velocity
 				// is treated as displacement per check, not per second.
