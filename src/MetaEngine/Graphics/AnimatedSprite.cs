@@ -42,7 +42,7 @@ namespace MetaEngine.Graphics
         public AnimatedSprite(List<Image> frames, float FPS, bool loop) : base(frames[0])
         {
             // Copies the list so the caller's list is not consumed by playback.
-            this.Frames = new List<Image>(frames.Count);;
+            this.Frames = new List<Image>(frames.Count);
             foreach (Image image in frames)
             {
                 Frames.Add(image);
