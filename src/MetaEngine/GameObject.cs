@@ -45,7 +45,7 @@ namespace MetaEngine
         /// </summary>
         public virtual void Update(GameTime gameTime)
         {
-            // Uses the elapsed game time, XNA 4's one timer (3.1 read ElapsedRealTime here).
+            // Moves by the elapsed game time.
             float seconds = (float)gameTime.ElapsedGameTime.TotalSeconds;
             this.SetPosition(new Vector2 (this.Position.X + this.Velocity.X * seconds, 
                                          this.Position.Y + this.Velocity.Y * seconds));
