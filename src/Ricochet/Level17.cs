@@ -120,12 +120,11 @@ namespace Ricochet
 
         public override LevelMessage GetLevelMessages()
         {
-            List<string> ms = new List<string>();
-            ms.Add("This level is all about the launch speed\nand direction of the ball");
+            List<string> messages = new List<string>();
+            messages.Add("This level is all about the launch speed\nand direction of the ball");
             // The timer is off, so the hint stays until the player presses Next. With a single
             // message, Next hides it.
-            LevelMessage lm = new LevelMessage(ms, false);
-            return lm;
+            return new LevelMessage(messages, false);
         }
 
         #region Private  Members

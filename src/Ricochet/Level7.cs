@@ -162,8 +162,7 @@ namespace Ricochet
             messages.Add("Dont forget you can change\nthe launch speed of the ball\nby using LB and RB");
             messages.Add("The maximum launch speed will change\ndepending on the level layout");
             // The second argument is passed as false. Its meaning lies in LevelMessage.
-            LevelMessage info = new LevelMessage(messages, false);
-            return info;
+            return new LevelMessage(messages, false);
         }
     }
 }
