@@ -129,8 +129,8 @@ namespace Ricochet
         }
 
         /// <summary>
-        /// The "\n" in the second message splits it over two lines. The flag is passed to
-        /// LevelMessage unchanged.
+        /// The "\n" in the second message splits it over two lines. The message timer is on, so
+        /// the pages also advance by themselves.
         /// </summary>
         public override LevelMessage GetLevelMessages()
         {

@@ -103,8 +103,7 @@ namespace Ricochet
             MovingObsticles.Add(new MovingObsticle(new Vector2(1080, 350), new Vector2(1080, 350), 0f,
                 "PlatformLarge", -.02f, true, ObstacleType.Normal));
             // The only platform that moves: a Bad platform traveling between x=50 and x=1230 along
-            // y=700 at 0.05f, turned about minus a quarter turn, with false in the slot the
-            // spinning platforms set to true.
+            // y=700 at 0.05f, turned about minus a quarter turn, without continuous rotation.
             MovingObsticles.Add(new MovingObsticle(new Vector2(50, 700), new Vector2(1230, 700), 0.05f,
                 "PlatformLarge", -1.566f, false, ObstacleType.Bad));
             return MovingObsticles;

@@ -90,8 +90,8 @@ namespace Ricochet
 
         public override List<MovingObsticle> GetMovingObsticles()
         {
-            // The start and end points are the same and the third argument is 0, so the platform
-            // does not travel; the true flag and .02f appear to make it spin in place.
+            // The start and end points are the same and the speed is 0, so the platform does not
+            // travel; with continuous rotation on, it spins in place by .02 each frame.
             MovingObsticles.Add(new MovingObsticle(new Vector2(640, 375), new Vector2(640, 375), 
                 0f, "PlatformLarge", .02f, true, ObstacleType.Bad));
 

@@ -16,7 +16,7 @@ namespace Ricochet
             TargetPostions.Add(new Vector2(1150, 250));
             TargetPostions.Add(new Vector2(475, 100));
 
-            // Four targets here, where the other levels shown have three.
+            // Four targets here, where most levels have three.
             TargetPostions = SetUpListForScreen(TargetPostions);
         }
         private void CreateObsticalList()

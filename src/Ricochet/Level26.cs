@@ -110,8 +110,8 @@ namespace Ricochet
 
         public override List<Teleport> GetTeleports()
         {
-            // The first teleport takes two destinations and an extra 2f value, while the second
-            // uses the shorter two-position constructor.
+            // The first teleport's end moves between (1100, 150) and (1100, 570) at speed 2f,
+            // while the second uses the shorter constructor with a fixed end.
             Teleports.Add(new Teleport(new Vector2(450, 100), new Vector2(1100, 150), new Vector2(1100, 570), 2f));
             Teleports.Add(new Teleport(new Vector2(100, 575), new Vector2(750, 575)));
             return Teleports;

@@ -123,8 +123,8 @@ namespace Ricochet
 
         public override List<Teleport> GetTeleports()
         {
-            // This teleport takes three positions plus a count of 2. A repeat call appends another
-            // copy.
+            // This teleport's end moves between (800, 200) and (1150, 200) at speed 2. A repeat
+            // call appends another copy.
             Teleports.Add(new Teleport(new Vector2(100, 100), new Vector2(800, 200), new Vector2(1150, 200), 2));
             return Teleports;
         }

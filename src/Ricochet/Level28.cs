@@ -128,8 +128,8 @@ namespace Ricochet
 
         public override List<Teleport> GetTeleports()
         {
-            // The first two teleports pass two extra points and a float. The third uses the
-            // shorter constructor with only two points.
+            // The first two teleports have ends that move between two points at the given speed.
+            // The third uses the shorter constructor with a fixed end.
             Teleports.Add(new Teleport(new Vector2(100, 250), new Vector2(1175, 125), new Vector2(1175, 675), 2.0f));
             Teleports.Add(new Teleport(new Vector2(1175, 275), new Vector2(350, 100), new Vector2(350, 650), 1.0f));
             Teleports.Add(new Teleport(new Vector2(1175, 525), new Vector2(596, 630)));

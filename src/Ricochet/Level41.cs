@@ -96,8 +96,8 @@ namespace Ricochet
             // The two vertical buttons use y = -150 as a second point, above the top edge of the
             // screen at y = 0.
             Buttons.Add(new Button(new Vector2(500, 575), new Vector2(900, 375), new Vector2(900, -150), "PlatformLarge", 1.568f, 1.568f));
-            // The two horizontal buttons use x = 1400 as a second point, to the right of every
-            // other position in these layouts.
+            // The two horizontal buttons use x = 1400 as a second point, past the right edge of
+            // the screen.
             Buttons.Add(new Button(new Vector2(900, 575), new Vector2(700, 175), new Vector2(1400, 175), "PlatformLarge", 0, 0));
             Buttons.Add(new Button(new Vector2(900, 175), new Vector2(500, 375), new Vector2(500, -150), "PlatformLarge", 1.568f, 1.568f));
             Buttons.Add(new Button(new Vector2(500, 175), new Vector2(700, 575), new Vector2(1400, 575), "PlatformLarge", 0, 0));

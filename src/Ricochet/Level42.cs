@@ -161,8 +161,7 @@ namespace Ricochet
         private List<Teleport> Teleports = new List<Teleport>();
         public override List<Teleport> GetTeleports()
         {
-            // The teleport has three points and a trailing 2. Those values are interpreted by
-            // Teleport.
+            // The teleport's end moves between (1200, 0) and (1200, 650) at speed 2.
             Teleports.Add(new Teleport(new Vector2(100, 600), new Vector2(1200, 0), new Vector2(1200, 650), 2));
             return Teleports;
         }

@@ -101,8 +101,7 @@ namespace Ricochet
         }
 
         /// <summary>
-        /// The false flag is passed as is to LevelMessage; the single message is shown as the level
-        /// hint.
+        /// The message timer is off; the single message is shown as the level hint.
         /// </summary>
         public override LevelMessage GetLevelMessages()
         {

@@ -126,7 +126,7 @@ namespace Ricochet
         }
 
         /// <summary>
-        /// 2.25 is the largest launch direction among these levels.
+        /// The launch angle in radians.
         /// </summary>
         public override float GetLaunchDirection()
         {

@@ -139,7 +139,7 @@ namespace Ricochet
         }
 
         /// <summary>
-        /// The launch angle returned as a float. Other levels return 1.566 to 2.25.
+        /// The launch angle in radians.
         /// </summary>
         public override float GetLaunchDirection()
         {
@@ -161,7 +161,7 @@ namespace Ricochet
             // The "\n" characters break the hint onto three lines when it is shown.
             messages.Add("Dont forget you can change\nthe launch speed of the ball\nby using LB and RB");
             messages.Add("The maximum launch speed will change\ndepending on the level layout");
-            // The second argument is passed as false. Its meaning lies in LevelMessage.
+            // The message timer is off, so each page stays until the player presses Next.
             return new LevelMessage(messages, false);
         }
     }
