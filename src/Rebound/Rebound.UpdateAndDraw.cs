@@ -130,27 +130,27 @@ namespace Rebound
             SingleItem.player1 = playerOne;
             Paddle.PlayerOne = playerOne;
             Paddle.PlayerTwo = playerTwo;
-            #region OMFGVIBRATIONTEST
+            #region Vibration
             //if the variable that tels the controller to vibrate is true 
             //then start vibrate for nine ticks the turn off and be done with it
             if(PaddleOneVibrating){
-                FUCKINGPADDLEONETIMERCUNT++;
-                if(FUCKINGPADDLEONETIMERCUNT < 10f)
+                PaddleOneVibrationTimer++;
+                if(PaddleOneVibrationTimer < 10f)
                 GamePad.SetVibration(playerOne,1f,1f);
             else{
                 GamePad.SetVibration(playerOne,0f,0f);
                 PaddleOneVibrating = false;
-                FUCKINGPADDLEONETIMERCUNT = 0f;
+                PaddleOneVibrationTimer = 0f;
             }
         }
             if(PaddleTwoVibrating){
-                FUCKINGPADDLETWOTIMERCUNT++;
-                if(FUCKINGPADDLETWOTIMERCUNT < 10f)
+                PaddleTwoVibrationTimer++;
+                if(PaddleTwoVibrationTimer < 10f)
                 GamePad.SetVibration(playerTwo,1f,1f);
             else{
                 GamePad.SetVibration(playerTwo,0f,0f);
                 PaddleTwoVibrating = false;
-                FUCKINGPADDLETWOTIMERCUNT = 0f;
+                PaddleTwoVibrationTimer = 0f;
             }
         }
             #endregion

@@ -71,9 +71,9 @@ namespace Rebound
         private PlayingState playingState;
 
         private bool PaddleOneVibrating;
-        private float FUCKINGPADDLEONETIMERCUNT;
+        private float PaddleOneVibrationTimer;
         private bool PaddleTwoVibrating;
-        private float FUCKINGPADDLETWOTIMERCUNT;
+        private float PaddleTwoVibrationTimer;
 
         private bool pause;
         private bool isEasy = true;
