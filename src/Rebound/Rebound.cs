@@ -12,7 +12,6 @@ using Microsoft.Xna.Framework.Storage;
 using System.IO;
 using System.Xml.Serialization;
 using MetaEngine.Graphics;
-using MetaEngine.Content;
 using MetaEngine.Graphics.Menu;
 using MetaEngine.Input;
 using MetaEngine.Audio;
