@@ -33,17 +33,17 @@ namespace Rebound
         /// </summary>
         public static float GetBounceAngle(float inAngle, float objectHitAngle)
         {
-            float yeah = (objectHitAngle*2 - inAngle);
+            float bounceAngle = (objectHitAngle*2 - inAngle);
             // The raw result can fall anywhere from -360 to 720, so it is wrapped into [0, 360).
-            while (yeah < 0)
+            while (bounceAngle < 0)
             {
-                yeah += 360;
+                bounceAngle += 360;
             }
-            while (yeah >= 360)
+            while (bounceAngle >= 360)
             {
-                yeah -= 360;
+                bounceAngle -= 360;
             }
-            return yeah;
+            return bounceAngle;
         }
 
         /// <summary>

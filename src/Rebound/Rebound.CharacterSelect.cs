@@ -55,12 +55,12 @@ namespace Rebound
         public void LoadCredits()
         {
             // Both images use full-size scale (1, 1) and white tint, so they draw unmodified.
-            Image c = new Image(Content.Load<Texture2D>("GameSprites\\CreditsScreen"), null, Vector2.Zero, new Vector2(1, 1), Color.White);
+            Image creditsImage = new Image(Content.Load<Texture2D>("GameSprites\\CreditsScreen"), null, Vector2.Zero, new Vector2(1, 1), Color.White);
 
-            Image x = new Image(Content.Load<Texture2D>("GameSprites\\boo1"), null, Vector2.Zero, new Vector2(1, 1), Color.White);
+            Image highScoreImage = new Image(Content.Load<Texture2D>("GameSprites\\boo1"), null, Vector2.Zero, new Vector2(1, 1), Color.White);
 
-            credits = new Sprite(c, true);
-            highScore = new Sprite(x, true);
+            credits = new Sprite(creditsImage, true);
+            highScore = new Sprite(highScoreImage, true);
 
             // The second screen starts at X 800, offset from the credits screen at the origin.
             highScore.SetPosition(new Vector2(800, 0));

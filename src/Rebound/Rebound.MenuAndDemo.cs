@@ -34,38 +34,38 @@ namespace Rebound
             SingleItem titlePlay = new SingleItem(title, titleSelect, MenuPlayID);
             titles.Add(titlePlay);
 
-            Texture2D fd = Content.Load<Texture2D>(MainMenuDifficultyTextureFile);
-            Image ft = new Image(fd, MainMenuDifficultySource, Vector2.Zero, MainMenuDifficultyScale, ColorHelper.HalfAlpha);
-            Image fts = new Image(fd, MainMenuDifficultySelectedSource, Vector2.Zero, MainMenuDifficultySelectedScale, ColorHelper.HalfAlpha);
+            Texture2D difficultyTex = Content.Load<Texture2D>(MainMenuDifficultyTextureFile);
+            Image difficultyImage = new Image(difficultyTex, MainMenuDifficultySource, Vector2.Zero, MainMenuDifficultyScale, ColorHelper.HalfAlpha);
+            Image difficultySelected = new Image(difficultyTex, MainMenuDifficultySelectedSource, Vector2.Zero, MainMenuDifficultySelectedScale, ColorHelper.HalfAlpha);
 
-            List<Image> fts1 = new List<Image>();
-            List<Image> fts2 = new List<Image>();
+            List<Image> difficultyItems = new List<Image>();
+            List<Image> difficultySelectedItems = new List<Image>();
             List<string> ids = new List<string>();
 
-            Texture2D e = Content.Load<Texture2D>(MainMenuEasyTextureFile);
+            Texture2D easyTex = Content.Load<Texture2D>(MainMenuEasyTextureFile);
 
-            fts1.Add(new Image(e, MainMenuEasySource, Vector2.Zero, MainMenuEasyScale,
+            difficultyItems.Add(new Image(easyTex, MainMenuEasySource, Vector2.Zero, MainMenuEasyScale,
                 ColorHelper.HalfAlpha));
-            fts2.Add(new Image(e, MainMenuEasySelectedSource, Vector2.Zero, MainMenuEasySelectedScale, 
+            difficultySelectedItems.Add(new Image(easyTex, MainMenuEasySelectedSource, Vector2.Zero, MainMenuEasySelectedScale, 
                 ColorHelper.HalfAlpha));
 
             ids.Add(MenuEasyID);
 
-            Texture2D h = Content.Load<Texture2D>(MainMenuHardTextureFile);
+            Texture2D hardTex = Content.Load<Texture2D>(MainMenuHardTextureFile);
 
-            fts1.Add(new Image(h, MainMenuHardSource, Vector2.Zero, MainMenuHardScale,
+            difficultyItems.Add(new Image(hardTex, MainMenuHardSource, Vector2.Zero, MainMenuHardScale,
                 ColorHelper.HalfAlpha));
-            fts2.Add(new Image(h, MainMenuHardSelectedSource, Vector2.Zero, MainMenuHardSelectedScale,
+            difficultySelectedItems.Add(new Image(hardTex, MainMenuHardSelectedSource, Vector2.Zero, MainMenuHardSelectedScale,
                 ColorHelper.HalfAlpha));
 
             ids.Add(MenuHardID);
 
-            // fts1 and ids are filled in the same order, easy then hard, so each image index
-            // matches its ID.
-            HorizontalSubMenu difficulty = new HorizontalSubMenu(ft, Color.Red, fts1, 50, ids);
-            difficulty.SelectedTitle = fts;
-            // The selected images must stay in the same order as fts1.
-            difficulty.SelectedItems = fts2;
+            // difficultyItems and ids are filled in the same order, easy then hard, so each image
+            // index matches its ID.
+            HorizontalSubMenu difficulty = new HorizontalSubMenu(difficultyImage, Color.Red, difficultyItems, 50, ids);
+            difficulty.SelectedTitle = difficultySelected;
+            // The selected images must stay in the same order as difficultyItems.
+            difficulty.SelectedItems = difficultySelectedItems;
 
             titles.Add(difficulty);
 

@@ -648,10 +648,10 @@ namespace Rebound
             
             // The cast truncates the time, so 1.7 seconds left shows as "1". Once the countdown
             // goes negative, the prompt to press Start replaces the number.
-            int x = (int)CreditsTimer;
+            int secondsLeft = (int)CreditsTimer;
             if (CreditsTimer >= 0)
             {
-                spriteBatch.DrawString(credFont, x.ToString(), new Vector2(ScreenSize.X - 120, (int)(ScreenSize.Y - 30)), Color.White);
+                spriteBatch.DrawString(credFont, secondsLeft.ToString(), new Vector2(ScreenSize.X - 120, (int)(ScreenSize.Y - 30)), Color.White);
             }
             else
                 spriteBatch.DrawString(credFont, "Press Start", new Vector2(ScreenSize.X - 260, (int)(ScreenSize.Y - 30)), Color.White);
