@@ -137,7 +137,7 @@ namespace Rebound
             {
                 if (GamePad.GetState(PlayerOne).Triggers.Left > .3f)
                 {
-                    DPadMoveSpeed = (int)20*2;
+                    DPadMoveSpeed = 20*2;
                 }
                 else DPadMoveSpeed = DPadMoveModifier;
                 // D-pad or key left takes priority over the stick for leftward motion. Rightward
@@ -148,7 +148,7 @@ namespace Rebound
                 }
                 else if (GamePad.GetState(PlayerOne).ThumbSticks.Left.X < -.1f)
                 {
-                    newPosition.X -= DPadMoveSpeed * (float)Math.Abs(GamePad.GetState(PlayerOne).ThumbSticks.Left.X);
+                    newPosition.X -= DPadMoveSpeed * Math.Abs(GamePad.GetState(PlayerOne).ThumbSticks.Left.X);
                 }
                 {
                     if (GamePad.GetState(PlayerOne).DPad.Right == ButtonState.Pressed || keyboardState.IsKeyDown(Keys.Right))
@@ -157,7 +157,7 @@ namespace Rebound
                     }
                     if (GamePad.GetState(PlayerOne).ThumbSticks.Left.X > .1f)
                     {
-                        newPosition.X += DPadMoveSpeed * (float)Math.Abs(GamePad.GetState(PlayerOne).ThumbSticks.Left.X);
+                        newPosition.X += DPadMoveSpeed * Math.Abs(GamePad.GetState(PlayerOne).ThumbSticks.Left.X);
                     }
                     Position = newPosition;
                 }
@@ -202,7 +202,7 @@ namespace Rebound
             {
                 if (GamePad.GetState(PlayerTwo).Triggers.Left > .3f)
                 {
-                    DPadMoveSpeed = (int)20 * 2;
+                    DPadMoveSpeed = 20 * 2;
                 }
                 else DPadMoveSpeed = DPadMoveModifier;
                 // Arrow keys use keyboardState stored by UpdatePaddleOne, so this must run after
@@ -213,7 +213,7 @@ namespace Rebound
                 }
                 else if (GamePad.GetState(PlayerTwo).ThumbSticks.Left.X < -.1f)
                 {
-                    newPosition.X -= DPadMoveSpeed * (float)Math.Abs(GamePad.GetState(PlayerTwo).ThumbSticks.Left.X);
+                    newPosition.X -= DPadMoveSpeed * Math.Abs(GamePad.GetState(PlayerTwo).ThumbSticks.Left.X);
                 }
                 {
                     if (GamePad.GetState(PlayerTwo).DPad.Right == ButtonState.Pressed || keyboardState.IsKeyDown(Keys.Right))
@@ -222,7 +222,7 @@ namespace Rebound
                     }
                     if (GamePad.GetState(PlayerTwo).ThumbSticks.Left.X > .1f)
                     {
-                        newPosition.X += DPadMoveSpeed * (float)Math.Abs(GamePad.GetState(PlayerTwo).ThumbSticks.Left.X);
+                        newPosition.X += DPadMoveSpeed * Math.Abs(GamePad.GetState(PlayerTwo).ThumbSticks.Left.X);
                     }
                 }
             }
@@ -231,7 +231,7 @@ namespace Rebound
             {
                 if (GamePad.GetState(PlayerOne).Triggers.Left > .1f)
                 {
-                    DPadMoveSpeed = (int)20 * 2;
+                    DPadMoveSpeed = 20 * 2;
                 }
                 else DPadMoveSpeed = DPadMoveModifier;
                 if (GamePad.GetState(PlayerOne).DPad.Left == ButtonState.Pressed || keyboardState.IsKeyDown(Keys.Left))
@@ -241,7 +241,7 @@ namespace Rebound
                 if (GamePad.GetState(PlayerOne).ThumbSticks.Right.X < -.1f)
                 {
                     
-                    newPosition.X -= DPadMoveSpeed * (float)Math.Abs(GamePad.GetState(PlayerOne).ThumbSticks.Right.X);
+                    newPosition.X -= DPadMoveSpeed * Math.Abs(GamePad.GetState(PlayerOne).ThumbSticks.Right.X);
                 }
                 
                 {
@@ -251,7 +251,7 @@ namespace Rebound
                     }
                     if (GamePad.GetState(PlayerOne).ThumbSticks.Right.X > .1f)
                     {
-                        newPosition.X += DPadMoveSpeed * (float)Math.Abs(GamePad.GetState(PlayerOne).ThumbSticks.Right.X);
+                        newPosition.X += DPadMoveSpeed * Math.Abs(GamePad.GetState(PlayerOne).ThumbSticks.Right.X);
                         
                     }
                 }

@@ -36,19 +36,19 @@ namespace Rebound
 
             if (paddle2 != null)
             {
-                spriteHelper.DrawSprite((Sprite)paddle2);
+                spriteHelper.DrawSprite(paddle2);
             }
 
             if (paddle != null)
             {
-                spriteHelper.DrawSprite((Sprite)paddle);
+                spriteHelper.DrawSprite(paddle);
             }
 
             if (playingState == PlayingState.MultiPlayerVS)
             {
                 if (wall != null)
                 {
-                    spriteHelper.DrawSprite((Sprite)wall);
+                    spriteHelper.DrawSprite(wall);
                 }
             }
 
