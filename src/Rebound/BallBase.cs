@@ -75,9 +75,9 @@ namespace Rebound
             float gravityOnFrame = GravityPerSecond * (float)gameTime.ElapsedGameTime.TotalSeconds;
             Velocity = new Vector2(Velocity.X, Velocity.Y + gravityOnFrame);
 
-            // Layout 0 confines the ball to the middle half of the screen, between X/4 and 3X/4.
-            // With a width of 1280 that is 320 to 960.
-            if ((int)playingState == 0 && gameState == GameState.Playing)
+            // The one-paddle layout confines the ball to the middle half of the screen, between X/4
+            // and 3X/4. With a width of 1280 that is 320 to 960.
+            if (playingState == PlayingState.SinglePlayer1Paddle && gameState == GameState.Playing)
             {
                 if (Position.X - (Radius + 10) <= (int)(ScreenSize.X / 4))
                 {

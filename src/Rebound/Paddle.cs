@@ -45,9 +45,9 @@ namespace Rebound
             // Radius is half the image width. It is used both for the X limits and for the
             // collision circle.
             Radius = Image.Width / 2 ;
-            // Layout 0 keeps paddle one inside the middle half, 20 px plus Radius in from each
-            // boundary at X/4 and 3X/4.
-            if ((int)playingState == 0)
+            // The one-paddle layout keeps paddle one inside the middle half, 20 px plus Radius in
+            // from each boundary at X/4 and 3X/4.
+            if (playingState == PlayingState.SinglePlayer1Paddle)
             {
                 PaddleOneMinX = (int)(ScreenSize.X / 4 + 20) + (int)Radius;
                 PaddleOneMaxX = (int)(ScreenSize.X * .75 - 20) - (int)Radius;
@@ -137,7 +137,7 @@ namespace Rebound
             {
                 if (GamePad.GetState(PlayerOne).Triggers.Left > .3f)
                 {
-                    DPadMoveSpeed = 20*2;
+                    DPadMoveSpeed = DPadMoveModifier*2;
                 }
                 else DPadMoveSpeed = DPadMoveModifier;
                 // D-pad or key left takes priority over the stick for leftward motion. Rightward
@@ -202,7 +202,7 @@ namespace Rebound
             {
                 if (GamePad.GetState(PlayerTwo).Triggers.Left > .3f)
                 {
-                    DPadMoveSpeed = 20 * 2;
+                    DPadMoveSpeed = DPadMoveModifier * 2;
                 }
                 else DPadMoveSpeed = DPadMoveModifier;
                 // Arrow keys use keyboardState stored by UpdatePaddleOne, so this must run after
@@ -227,11 +227,11 @@ namespace Rebound
                 }
             }
 
-            if ((int)playingState == 0 || playingState == PlayingState.SinglePlayer2Paddles1Follow || playingState == PlayingState.SinglePlayer2PaddlesSeprateSticks)
+            if (playingState == PlayingState.SinglePlayer1Paddle || playingState == PlayingState.SinglePlayer2Paddles1Follow || playingState == PlayingState.SinglePlayer2PaddlesSeprateSticks)
             {
                 if (GamePad.GetState(PlayerOne).Triggers.Left > .1f)
                 {
-                    DPadMoveSpeed = 20 * 2;
+                    DPadMoveSpeed = DPadMoveModifier * 2;
                 }
                 else DPadMoveSpeed = DPadMoveModifier;
                 if (GamePad.GetState(PlayerOne).DPad.Left == ButtonState.Pressed || keyboardState.IsKeyDown(Keys.Left))

@@ -183,8 +183,8 @@ namespace Rebound
                             if (gpState1.Buttons.A == ButtonState.Pressed && gpOldState1.Buttons.A != ButtonState.Pressed ||
                                 gpState2.Buttons.A == ButtonState.Pressed && gpOldState2.Buttons.A != ButtonState.Pressed)
                             {
-                                ballsLost = 5;
-                                ballsLost2 = 5;
+                                ballsLost = Lives;
+                                ballsLost2 = Lives2;
                                 endGame = true;
                                 pause = false;
                             }

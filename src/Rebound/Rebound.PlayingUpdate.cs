@@ -22,8 +22,8 @@ namespace Rebound
         {
             // Each player starts with 5 balls, and the count shown is clamped so it never goes
             // below zero.
-            P1BallsLeft = 5 - ballsLost;
-            P2BallsLeft = 5 - ballsLost2;
+            P1BallsLeft = Lives - ballsLost;
+            P2BallsLeft = Lives2 - ballsLost2;
             if (P1BallsLeft < 0) { P1BallsLeft = 0; }
             if (P2BallsLeft < 0) { P2BallsLeft = 0; }
 
@@ -92,11 +92,11 @@ namespace Rebound
             }
             // A player is out after 5 counted losses. Outside versus, player 2 is always treated
             // as alive, so only player 1 gates spawning there.
-            if (ballsLost >= 5) { player1Alive = false; }
+            if (ballsLost >= Lives) { player1Alive = false; }
             else { player1Alive = true; }
             if (playingState == PlayingState.MultiPlayerVS)
             {
-                if (ballsLost2 >= 5) { player2Alive = false; }
+                if (ballsLost2 >= Lives2) { player2Alive = false; }
                 else { player2Alive = true; }
             }
             else { player2Alive = true; }
@@ -565,7 +565,7 @@ namespace Rebound
             // Versus waits for both players to reach 5, or for endGame.
             if ((playingState != PlayingState.MultiPlayerVS || endGame) && ballList.Count < 1)
             {
-                if (ballsLost >= 5 || endGame)
+                if (ballsLost >= Lives || endGame)
                 {
                     // Scores are saved before they are copied out and reset.
                     SortDataThenSave(score, score2);
@@ -589,7 +589,7 @@ namespace Rebound
                     gameState = GameState.GameOver;
                 }
             }
-            else if ((ballsLost >= 5 && ballsLost2 >= 5) || endGame)
+            else if ((ballsLost >= Lives && ballsLost2 >= Lives2) || endGame)
             {
                 // Versus ends only once no balls remain, so a ball still in flight is played out
                 // first.

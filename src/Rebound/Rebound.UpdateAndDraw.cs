@@ -668,9 +668,9 @@ namespace Rebound
                 LogoFrameHeight,
                 1,1
                 );
-            Logo = new AnimatedSprite(images, 4, false);
+            Logo = new AnimatedSprite(images, LogoFPS, false);
             Logo.SetPosition(LogoPosition);
-            Logo.SetScale(new Vector2(3, 3));
+            Logo.SetScale(new Vector2(LogoScale, LogoScale));
             Logo.Start();
             var image = new Image(
                 Content.Load<Texture2D>(PoweredByTextureFile),
@@ -690,7 +690,7 @@ namespace Rebound
             {
                 // IsFixedTimeStep is off, so elapsed game time follows the clock.
                 TimeSinceStopped += (float)gameTime.ElapsedGameTime.TotalSeconds;
-                if(TimeSinceStopped>1)
+                if(TimeSinceStopped>TimeToGoToMenu)
                 {
                     gameState = GameState.ControllerStartScreen;
                 }
