@@ -276,9 +276,7 @@ namespace Rebound
         /// </summary>
         public void UpdatePaddleTwoFollow(GameTime gametime, Vector2 paddlePos)
         {
-            Vector2 newPosition = Position;
-            newPosition = new Vector2((paddlePos.X) + 200, paddlePos.Y);
-            Position = newPosition;
+            Position = new Vector2((paddlePos.X) + 200, paddlePos.Y);
         }
     }
 }

@@ -68,13 +68,9 @@ namespace Rebound
 
         public void UpdateCharacterSelect(GameTime gameTime)
         {
-            var state = GamePad.GetState(playerOne);
-
-            var buttons = state.Buttons;
-
             // X opens How To Play; previousGameState records this screen so that screen can return
             // here.
-            if (buttons.X == ButtonState.Pressed)
+            if (GamePad.GetState(playerOne).Buttons.X == ButtonState.Pressed)
             {
                 previousGameState = GameState.CharacterSelect;
                 gameState = GameState.HowToPlay;

@@ -210,8 +210,7 @@ namespace Rebound
             //Makes the pausedBalls list with the word PAUSE
             //Also makes a list of menu items
             Vector2 ballPos = new Vector2(325, 300);
-            string g = "PAUSE";
-             pauseBalls = BallString.GetBallString<StringBall>(g, (int)ballPos.X, (int)ballPos.Y);
+             pauseBalls = BallString.GetBallString<StringBall>("PAUSE", (int)ballPos.X, (int)ballPos.Y);
 
             List<IMenuItem> pauseOptions = new List<IMenuItem>();
  
@@ -267,9 +266,8 @@ namespace Rebound
             //Makes a game over screen 
             //Makes a list of string balls with the word GameOver
             //Also makes a list of game over options
-            string GameOver = "GAME OVER";
             Vector2 ballPos = new Vector2(50, 100);
-            gameOverBalls = BallString.GetBallString<StringBall>(GameOver, (int)ballPos.X, (int)ballPos.Y);
+            gameOverBalls = BallString.GetBallString<StringBall>("GAME OVER", (int)ballPos.X, (int)ballPos.Y);
 
             List<IMenuItem> gameOverOptions = new List<IMenuItem>();
 
