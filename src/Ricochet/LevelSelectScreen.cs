@@ -144,7 +144,7 @@ namespace Ricochet
             // selectedEntry becomes one-based here, so the dictionary keys use the zero-based
             // index and the preview images use the one-based number.
             selectedEntry++;
-            levelPreviewBackground = (Texture2D)BackgroundScreen.content.Load<Texture2D>("LevelSelectPreviewBackground");
+            levelPreviewBackground = BackgroundScreen.content.Load<Texture2D>("LevelSelectPreviewBackground");
             string normErrLoc = string.Format("Level{0}Locked", selectedEntry - 1);
             string normErrPAloc = string.Format("Level{0}PlayedAmount", selectedEntry - 1);
             string normErrHLoc = string.Format("Level{0}HighScore", selectedEntry - 1);
@@ -158,13 +158,13 @@ namespace Ricochet
                 int timesPlayed = MainGame.LevelPlayedAmounts[normErrPAloc];
                 levelInformation = string.Format("Highscore: {0}\nTimes Completed: {1}", score, timesPlayed);
 
-                levelPreview = (Texture2D)BackgroundScreen.content.Load<Texture2D>(string.Format("LevelImages/Level{0}", selectedEntry));
+                levelPreview = BackgroundScreen.content.Load<Texture2D>(string.Format("LevelImages/Level{0}", selectedEntry));
             }
             else
             {
                 levelInformation = "Level Locked";
 
-                levelPreview = (Texture2D)BackgroundScreen.content.Load<Texture2D>(string.Format("LevelImages/Level{0}Locked", selectedEntry));
+                levelPreview = BackgroundScreen.content.Load<Texture2D>(string.Format("LevelImages/Level{0}Locked", selectedEntry));
             }
         }
 
