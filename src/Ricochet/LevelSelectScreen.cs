@@ -145,17 +145,17 @@ namespace Ricochet
             // index and the preview images use the one-based number.
             selectedEntry++;
             levelPreviewBackground = BackgroundScreen.content.Load<Texture2D>("LevelSelectPreviewBackground");
-            string normErrLoc = string.Format("Level{0}Locked", selectedEntry - 1);
-            string normErrPAloc = string.Format("Level{0}PlayedAmount", selectedEntry - 1);
-            string normErrHLoc = string.Format("Level{0}HighScore", selectedEntry - 1);
+            string lockedKey = string.Format("Level{0}Locked", selectedEntry - 1);
+            string playedAmountKey = string.Format("Level{0}PlayedAmount", selectedEntry - 1);
+            string highScoreKey = string.Format("Level{0}HighScore", selectedEntry - 1);
 
             // The lock key is read even for level 1, so the dictionary must hold an entry for
             // "Level0Locked".
-            bool IsLevelLocked = MainGame.LevelLockStates[normErrLoc];
+            bool IsLevelLocked = MainGame.LevelLockStates[lockedKey];
             if (selectedEntry == 1 || !IsLevelLocked)
             {
-                int score = MainGame.LevelHighScores[normErrHLoc];
-                int timesPlayed = MainGame.LevelPlayedAmounts[normErrPAloc];
+                int score = MainGame.LevelHighScores[highScoreKey];
+                int timesPlayed = MainGame.LevelPlayedAmounts[playedAmountKey];
                 levelInformation = string.Format("Highscore: {0}\nTimes Completed: {1}", score, timesPlayed);
 
                 levelPreview = BackgroundScreen.content.Load<Texture2D>(string.Format("LevelImages/Level{0}", selectedEntry));

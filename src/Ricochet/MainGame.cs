@@ -236,13 +236,13 @@ namespace Ricochet
                             // three dictionaries.
                             for (int i = 0; i < LevelHighScores.Count; i++)
                             {
-                                string level = Convert.ToString(LevelHighScores["Level" + i.ToString() + "HighScore"]);
+                                string highScore = Convert.ToString(LevelHighScores["Level" + i.ToString() + "HighScore"]);
                                 string locked = Convert.ToString(LevelLockStates["Level" + i.ToString() + "Locked"]);
                                 string amountPlayed = Convert.ToString(LevelPlayedAmounts["Level" + i.ToString() + "PlayedAmount"]);
 
                                 // Writes the same hyphen-separated line format that LoadHighScores
                                 // splits on.
-                                writer.WriteLine(level + "-" + locked + "-" + amountPlayed);
+                                writer.WriteLine(highScore + "-" + locked + "-" + amountPlayed);
                             }
                         }
                     });
