@@ -1081,7 +1081,7 @@ namespace Ricochet
                         {
                             if (lastInputBButton != ButtonState.Pressed)
                             {
-                                levelMessage.SetPreviousMethod();
+                                levelMessage.SetPreviousMessage();
                                 lastInputBButton = ButtonState.Pressed;
                             }
                         }
@@ -1101,7 +1101,7 @@ namespace Ricochet
                         {
                             if (levelMessage.CanGoBack)
                             {
-                                levelMessage.SetPreviousMethod();
+                                levelMessage.SetPreviousMessage();
                             }
                         }
                         lastInputBKey = KeyState.Down;

@@ -82,9 +82,9 @@ namespace Ricochet
         }
 
         /// <summary>
-        /// Set the method to the previous message
+        /// Set the current message to the previous message
         /// </summary>
-        public void SetPreviousMethod()
+        public void SetPreviousMessage()
         {
             m_CurrentMessageIndex--;
             // Going back from the first page is clamped to index 0 and keeps the current text.
