@@ -223,7 +223,7 @@ namespace Ricochet
         /// <summary>
         /// Plays the hit sound at half volume on every contact and still lets the ball bounce.
         /// </summary>
-        private bool DoorCollision(FarseerPhysics.Dynamics.Fixture ButtonFixture, FarseerPhysics.Dynamics.Fixture CollidingFixture, FarseerPhysics.Dynamics.Contacts.Contact contact)
+        private bool DoorCollision(FarseerPhysics.Dynamics.Fixture DoorFixture, FarseerPhysics.Dynamics.Fixture CollidingFixture, FarseerPhysics.Dynamics.Contacts.Contact contact)
         {
             m_ObstacleHit.Play(0.5f, 0.0f, 0.0f);
             return true;

@@ -117,19 +117,19 @@ namespace Ricochet
             polygonTexture.GetData(data);
             // One uint per pixel. The outline is traced from the texture's opaque pixels, and
             // false turns hole detection off.
-            Vertices CreatePolygon = PolygonTools.CreatePolygon(data, polygonTexture.Width, false);
+            Vertices polygon = PolygonTools.CreatePolygon(data, polygonTexture.Width, false);
             // Moves the polygon so its centroid sits at the origin, which makes the body position
             // the shape's centre. The original centroid, in texture pixels, is kept as
             // CustomOffset.
-            Vector2 centroid = -CreatePolygon.GetCentroid();
-            CreatePolygon.Translate(ref centroid);
+            Vector2 centroid = -polygon.GetCentroid();
+            polygon.Translate(ref centroid);
             Vector2 polygonOrigin = -centroid;
             PolyCustomObject.CustomOffset = polygonOrigin;
 
             // Drops vertices closer than 4 pixels apart before splitting the shape into convex
             // pieces, which Farseer fixtures require.
-            CreatePolygon = SimplifyTools.ReduceByDistance(CreatePolygon, 4f);
-            List<Vertices> polygonVertices = BayazitDecomposer.ConvexPartition(CreatePolygon);
+            polygon = SimplifyTools.ReduceByDistance(polygon, 4f);
+            List<Vertices> polygonVertices = BayazitDecomposer.ConvexPartition(polygon);
             // Converts pixels to simulation units. For example, with a ratio of 50, a 100 pixel
             // wide outline becomes 2 units wide.
             Vector2 vertScale = Vector2.One*(1f/ConvertUnits.DisplayRatio);

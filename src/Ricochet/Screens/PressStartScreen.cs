@@ -226,24 +226,24 @@ namespace Ricochet.Screens
                 // The device selector is shown from here.
                 EasyStorageSettings.SetSupportedLanguages(new Language[1]);
 
-                SharedSaveDevice d = new SharedSaveDevice();
+                SharedSaveDevice sharedSaveDevice = new SharedSaveDevice();
 
-                ScreenManager.Game.Components.Add(d);
+                ScreenManager.Game.Components.Add(sharedSaveDevice);
 
                 // Set the save device we'll be using in the rest of the demo
-                saveDevice = d;
+                saveDevice = sharedSaveDevice;
 
                 // Make sure the user has a device selected
-                d.DeviceSelectorCanceled +=
+                sharedSaveDevice.DeviceSelectorCanceled +=
                     (s, e) => e.Response = SaveDeviceEventResponse.Force;
 
                 // On disconnect the player is prompted to choose again.
-                d.DeviceDisconnected +=
+                sharedSaveDevice.DeviceDisconnected +=
                     (s, e) => e.Response = SaveDeviceEventResponse.Prompt;
 
-                d.PromptForDevice();
+                sharedSaveDevice.PromptForDevice();
 
-                d.DeviceSelected += delegate(Object sender, EventArgs args)
+                sharedSaveDevice.DeviceSelected += delegate(Object sender, EventArgs args)
                 {
                     MainGame.SaveDevice = (SaveDevice)sender;
 
