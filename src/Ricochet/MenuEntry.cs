@@ -125,8 +125,6 @@ namespace Ricochet
             }else{
                 entryColor = isSelected ? Color.Black : Color.White;
             }
-            double time = gameTime.TotalGameTime.TotalSeconds;
-
             // Modify the alpha value to fade text out during transitions.
             entryColor *= screen.TransitionAlpha;
 

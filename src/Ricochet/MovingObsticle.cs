@@ -141,7 +141,6 @@ namespace Ricochet
                     m_MasterMovementOffset = m_MovementOffset;
                 }
             }
-            Vector2 simpos = ConvertUnits.ToSimUnits(TextureObject.Body.Position);
             // Rotation is added every frame while continuous rotation is on, so it acts as a
             // per-frame angle step, not a fixed angle.
             if (m_IsContiniousRotation == true)

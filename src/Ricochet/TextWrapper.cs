@@ -27,8 +27,7 @@ namespace Ricochet
                     // Halving the full measured size centres the line both horizontally and
                     // vertically.
                     Vector2 origin = font.MeasureString(m_SplitText[i]);
-                    Vector2 textPostion = textCenterPostion;
-                    spriteBatch.DrawString(font, m_SplitText[i], textPostion - origin / 2, color);
+                    spriteBatch.DrawString(font, m_SplitText[i], textCenterPostion - origin / 2, color);
                     textCenterPostion.Y += 40;
                 }
                 else {
