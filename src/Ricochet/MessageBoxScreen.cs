@@ -146,7 +146,7 @@ namespace Ricochet
                                                              (int)textSize.X + hPad * 2,
                                                              (int)textSize.Y + vPad * 2);
             //rectangle where the A button should be deawn (on the left)
-            Vector2 aTexPosition = new Vector2(backgroundRectangle.Left + 32, backgroundRectangle.Bottom - vPad - aButton.Height);
+            Vector2 aTexPosition = new Vector2(backgroundRectangle.Left + hPad, backgroundRectangle.Bottom - vPad - aButton.Height);
 
             Vector2 bTexPosition = new Vector2(backgroundRectangle.Left + hPad + okStringLength, backgroundRectangle.Bottom - vPad - bButton.Height);
 
